@@ -31,7 +31,7 @@ public class UFO : MonoBehaviour
         if(coolDownTimer <= 0)
         {
             coolDownTimer = fireDelay; 
-            GameObject missile = Instantiate(enemyFire, spawner.position, spawner.rotation);
+            Instantiate(enemyFire, spawner.position, spawner.rotation);
         }
     }
 
